@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public interface IEventHandler
+{
+    void OnEvent(string type, object data);
+}
