@@ -42,6 +42,7 @@ public class UITruck : MonoBehaviour
         Color originColor = imgBody.color;
         originColor.a = 1;
         imgBody.color = originColor;
+        imgBody.raycastTarget = false;
         StartCoroutine(PlayEffect(imgBody.GetComponent<RectTransform>()));
         AudioManager.instance.PlayDianhan();
         curPartCount++;

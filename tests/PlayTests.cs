@@ -15,8 +15,8 @@ public class PlayTests
     [InlineData("click BtnTruck1|show BtnByCoin|" + Mission + Mission + Mission + Mission + Mission + Mission
         + "click BtnTruck1|show BtnByCoin|click BtnByCoin|show Lock1|wait 0.1|show TxtCoin",
         @"(?s)=False\n.*BtnByCoin \S+ interactable=True\nLock1 none\nTxtCoin \S+ text=0")]
-    [InlineData("click BtnTruck0|show SelectTruck|drag Wheel1 Assembly|drag Wheel2 Wheel1|show WheelPoint1|drag Wheel1 WheelPoint1|show WheelPoint1|"
-        + "drag Wheel2 WheelPoint2|drag Body BodyPoint|wait 1", @"^scene Lobby\nSelectTruck none\n\S+ \S+ alpha=0.3\nsound dianhan\n\S+ \S+ alpha=1\n(sound dianhan\n){2}scene Game")]
+    [InlineData("click BtnTruck0|show SelectTruck|drag Wheel1 Assembly|drag Body BodyPoint|drag Body BodyPoint|drag Wheel1 WheelPoint1|wait 1|"
+        + "show WheelPoint1|drag Wheel2 WheelPoint2|wait 1", @"^scene Lobby\nSelectTruck none\n(sound dianhan\n){2}\S+ \S+ alpha=1\nsound dianhan\nscene Game")]
     [InlineData(Assemble + "show Truck1|show Truck0|show Camera|show Day|show Night|show Map0|show Map1",
         @"music bgm\nsound selectHead\nTruck1 none\nTruck0 5,1,0 .*\nCamera 5,1,-10\n(Day none\nNight \d|Day \d.*\nNight n).*\n(Map0 none\nMap1 \d|Map0 \d.*\nMap1 n)")]
     [InlineData(Assemble + "key Escape", @"ad native\nscene Lobby")]
