@@ -58,7 +58,7 @@ public class SupplyCtrl : MonoBehaviour, IEventHandler
             yield return new WaitForSeconds(0.5f);
             for (int i = 0; i < shippingPorts.Length; i++)
             {
-                GameObject gd = Instantiate(goods[i], shippingPorts[i].position,
+                Instantiate(goods[i], shippingPorts[i].position,
                            Quaternion.Euler(Vector3.forward * Random.Range(0f, 360f)));
             }
         }
@@ -70,7 +70,7 @@ public class SupplyCtrl : MonoBehaviour, IEventHandler
             return;
         }
         AudioManager.instance.PlayFallFood();
-        GameObject gd = Instantiate(goods[id], shippingPorts[id].position,
+        Instantiate(goods[id], shippingPorts[id].position,
                            Quaternion.Euler(Vector3.forward * Random.Range(0f, 360f)));
     }
 

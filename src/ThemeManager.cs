@@ -14,8 +14,7 @@ public class ThemeManager : MonoBehaviour
     void Start()
     {
         mapId = Random.Range(0, maps.Length);
-        float temp = Random.Range(0f, 100f);
-        if (temp <= 50f)
+        if (Random.Range(0f, 100f) <= 50f)
         {
             InitDay();
         }

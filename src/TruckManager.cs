@@ -48,12 +48,11 @@ public class TruckManager : MonoBehaviour
         WheelJoint2D[] joints = GetComponentsInChildren<WheelJoint2D>();
         for (int i = 0; i < joints.Length; i++)
         {
-            JointMotor2D temp = new JointMotor2D()
+            joints[i].motor = new JointMotor2D()
             {
                 motorSpeed = 0,
                 maxMotorTorque = 0
             };
-            joints[i].motor = temp;
         }
 
         Rigidbody2D[] rigidbodys = GetComponentsInChildren<Rigidbody2D>();

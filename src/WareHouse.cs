@@ -16,8 +16,7 @@ public class WareHouse : MonoBehaviour
     {
         if (c.CompareTag("Goods"))
         {
-            GameObject gd = c.gameObject;
-            goodsQueue.Enqueue(gd);
+            goodsQueue.Enqueue(c.gameObject);
             while (goodsQueue.Count>capacity)
             {
                 Destroy(goodsQueue.Dequeue());
