@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.EventSystems;
@@ -50,7 +51,7 @@ public class UIWheelPart : MonoBehaviour, IPointerDownHandler, IPointerUpHandler
         originColor.a = 1;
         imgTail.color = originColor;
 
-        var results = new System.Collections.Generic.List<RaycastResult>();
+        List<RaycastResult> results = new List<RaycastResult>();
         EventSystem.current.RaycastAll(eventData, results);
         if (results.Count > 0)
         {
