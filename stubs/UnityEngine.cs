@@ -39,7 +39,7 @@ public struct Color
 public static class Random
 {
     private static System.Random random = new();
-    public static float Range(float min, float max) => min + (float)random.NextDouble() * (max - min);
+    public static float Range(float min, float max) => min + random.NextSingle() * (max - min);
     public static int Range(int min, int max) => random.Next(min, max);
 }
 
